@@ -704,8 +704,8 @@ public class webmuseum : MonoBehaviour
     
     public void updateStatus(string tekst)
     {
-        // Only the VR status object is updated; on desktop the status is drawn from the static
-        // status field instead.
+        // The desktop draws the static status field; VR shows the text on the status object.
+        status = tekst;
         if (VRmode) {
             ((Text)statusTekst.GetComponentInChildren(typeof(Text))).text=tekst;
             Color c = ((Text)statusTekst.GetComponentInChildren(typeof(Text))).color;

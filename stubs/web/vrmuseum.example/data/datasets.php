@@ -1,0 +1,1 @@
+Rijksmuseum Amsterdam|http://images.example/rijks/klein/|http://images.example/rijks/groot/|Amsterdam Museum|http://images.example/am/klein/|http://images.example/am/groot/|Nationaal Archief|http://images.example/na/klein/|http://images.example/na/groot/|VRmuseum tentoonstelling|http://vrmuseum.example/expo/klein/|http://vrmuseum.example/expo/groot/

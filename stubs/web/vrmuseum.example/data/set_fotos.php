@@ -1,0 +1,1 @@
+Grachten|Canals|f0|Havens|Harbours|f1|Straten|Streets|f2

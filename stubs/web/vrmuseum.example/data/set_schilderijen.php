@@ -1,0 +1,1 @@
+Rembrandt van Rijn|Rembrandt van Rijn|s0|Vermeer en Delft|Vermeer and Delft|s1|Frans Hals|Frans Hals|s2|Jan Steen|Jan Steen|s3|Stillevens|Still lifes|s4|Landschappen|Landscapes|s5|Zeegezichten|Seascapes|s6|Portretten|Portraits|s7|Tekeningen|Drawings|s8|Stadsgezichten|Cityscapes|s9

@@ -1,0 +1,1 @@
+De Gouden Eeuw|The Golden Age|t0|Nieuwe aanwinsten|New acquisitions|t1
