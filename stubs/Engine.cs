@@ -26,6 +26,9 @@ namespace UnityEngine
 		public static string[] levels = new string[0];
 		public static bool quit;
 
+		// As in Unity, an exception in a script is logged and ends only that call or coroutine.
+		internal static void Log(Exception e) => Console.Error.WriteLine(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+
 		public static string PathOf(GameObject g) => g.transform.parent == null ? g.name : PathOf(g.transform.parent.gameObject) + "/" + g.name;
 
 		// A new run: no objects, no time, and level 0 built.

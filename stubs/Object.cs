@@ -91,9 +91,15 @@ namespace UnityEngine
 				.Where(m => m.Name == message && m.GetParameters().Length <= 1).OrderByDescending(m => m.GetParameters().Length).FirstOrDefault();
 			if (method == null)
 				return false;
-			var result = method.Invoke(this, method.GetParameters().Length == 1 ? new[] { argument } : null);
-			if (result is IEnumerator routine)
-				StartCoroutine(routine);
+			try
+			{
+				if (method.Invoke(this, method.GetParameters().Length == 1 ? new[] { argument } : null) is IEnumerator routine)
+					StartCoroutine(routine);
+			}
+			catch (TargetInvocationException e)
+			{
+				Engine.Log(e.InnerException);
+			}
 			return true;
 		}
 	}
@@ -125,7 +131,15 @@ namespace UnityEngine
 		internal void Step()
 		{
 			steppedIn = Time.frameCount;
-			done = !routine.MoveNext();
+			try
+			{
+				done = !routine.MoveNext();
+			}
+			catch (Exception e)
+			{
+				Engine.Log(e);
+				done = true;
+			}
 			waitingFor = done ? null : routine.Current;
 			if (waitingFor is WaitForSeconds wait)
 				wait.until = Time.time + wait.seconds;

@@ -29,5 +29,6 @@ static class Play
 	public static string Text(string path) => ((Text)Find(path).GetComponentInChildren(typeof(Text))).text;
 	public static Material Material(string path) => Find(path).GetComponent<Renderer>().material;
 	public static string[] Works => Enumerable.Range(0, Find("alleWerken").transform.childCount).Select(i => Find("alleWerken").transform.GetChild(i).name).ToArray();
+	public static void Press(string path) => Find(path).GetComponent<Button>().onClick.Invoke();
 	public static bool Shows(string text) => Engine.gui.Any(call => call.Contains(text));
 }
