@@ -63,9 +63,11 @@ public class Museum
 	{
 		string verb = command.Split(' ')[0], rest = command.Substring(verb.Length).Trim();
 		float number = float.TryParse(rest.Split(' ').Last(), NumberStyles.Float, CultureInfo.InvariantCulture, out var n) ? n : 0;
-		var target = verb is "press" or "mouse" or "look" or "enter" or "exit" or "slide" ? GameObject.Find(verb == "slide" ? rest.Substring(0, rest.LastIndexOf(' ')) : rest) : null;
-		if (target == null && verb is "press" or "mouse" or "look" or "enter" or "exit" or "slide")
-			output.AppendLine("no object " + rest);
+		bool onObject = verb is "press" or "mouse" or "look" or "enter" or "exit" or "slide";
+		string path = verb == "slide" && rest.Contains(' ') ? rest.Substring(0, rest.LastIndexOf(' ')) : rest;
+		var target = onObject ? GameObject.Find(path) : null;
+		if (onObject && target == null)
+			output.AppendLine("no object " + path);
 		else if (verb == "key")
 			Engine.keys.Add(rest);
 		else if (verb == "button")
