@@ -6,7 +6,7 @@ public class fadeInOut : MonoBehaviour
 	public bool fade = false;
 	public bool changeLevelFade = false;
 	public int levelToLoad = 0;
-	public float fadeSpeed = 1.0f;
+	private float fadeSpeed = 1.0f;
 	public Texture2D zwart;
 	
 	private float alpha = 0.0f;
