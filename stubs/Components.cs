@@ -21,7 +21,7 @@ namespace UnityEngine
 		public Material() { }
 		public Material(Material source)
 		{
-			name = source.name; mainTexture = source.mainTexture; mainTextureOffset = source.mainTextureOffset; color = source.color;
+			mainTexture = source.mainTexture; mainTextureOffset = source.mainTextureOffset; color = source.color;
 			scales = new Dictionary<string, Vector2>(source.scales);
 		}
 
