@@ -607,8 +607,8 @@ public class webmuseum : MonoBehaviour
         
         float werkFactor = UnityBuiltins.parseFloat(((object)werken[offset + 3]).ToString().Replace(",", ".")) / UnityBuiltins.parseFloat(((object)werken[offset + 4]).ToString().Replace(",", "."));
         float schermFactor = UnityBuiltins.parseFloat(Screen.height) / UnityBuiltins.parseFloat(Screen.width);
-        // werkFactor is width over height of the work; comparing it with height over width of the
-        // screen decides whether the image is fitted to the screen height or the screen width.
+        // werkFactor is height over width of the work (fields 3 and 4); comparing it with height
+        // over width of the screen decides whether the image is fitted to the screen height or width.
         if (werkFactor > schermFactor)
         {
             ZoomX = (int)(Screen.height / werkFactor);
