@@ -20,16 +20,13 @@ public class Activeer : MonoBehaviour
 		// listener volume changes.
 		oren.ignoreListenerVolume = true;
 		
-		float x;
-		
 		Vector2 offset;
 		
 		if (transform.name == "Cornelis")
 		{
-			x = 0.0f;
 			offset = hologram.GetComponent<Renderer>().material.mainTextureOffset;
 			
-			offset.x = x;
+			offset.x = 0.0f;
 			
 			hologram.GetComponent<Renderer>().material.mainTextureOffset = offset;
 			
@@ -44,12 +41,10 @@ public class Activeer : MonoBehaviour
 		}
 		else if (transform.name == "Catharina")
 		{
-			// This shifts the texture by half its width; Cornelis uses 0.0, no shift.
-			x = 0.5f;
-			
 			offset = hologram.GetComponent<Renderer>().material.mainTextureOffset;
 			
-			offset.x = x;
+			// This shifts the texture by half its width; Cornelis uses 0.0, no shift.
+			offset.x = 0.5f;
 			
 			hologram.GetComponent<Renderer>().material.mainTextureOffset = offset;
 			

@@ -11,14 +11,14 @@ public class KnopGeklikt : MonoBehaviour
 	/// </summary>
 	public virtual void PrintNaam ()
 	{
-		((webmuseum)scriptHouder.GetComponent(typeof(webmuseum))).hangOp((int)int.Parse(name));
+		((webmuseum)scriptHouder.GetComponent(typeof(webmuseum))).hangOp(int.Parse(name));
 
 		((webmuseum)scriptHouder.GetComponent(typeof(webmuseum))).WSMenu.SetActive(false);
 	}
 	
 	public virtual void hoofdMenu ()
 	{
-		((webmuseum)scriptHouder.GetComponent(typeof(webmuseum))).wisselMenu((int)int.Parse(name));
+		((webmuseum)scriptHouder.GetComponent(typeof(webmuseum))).wisselMenu(int.Parse(name));
 	}
 	
 	/// <summary>
@@ -41,11 +41,11 @@ public class KnopGeklikt : MonoBehaviour
 	
 	public virtual void veranderOmgeving ()
 	{
-		((webmuseum)scriptHouder.GetComponent(typeof(webmuseum))).veranderOmgeving((int)int.Parse(name));
+		((webmuseum)scriptHouder.GetComponent(typeof(webmuseum))).veranderOmgeving(int.Parse(name));
 	}
 	
 	public virtual void stelIn ()
 	{
-		((webmuseum)scriptHouder.GetComponent(typeof(webmuseum))).stelIn((int)int.Parse(name));
+		((webmuseum)scriptHouder.GetComponent(typeof(webmuseum))).stelIn(int.Parse(name));
 	}
 }

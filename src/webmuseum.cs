@@ -295,7 +295,7 @@ public class webmuseum : MonoBehaviour
                 // The canvas name is the 1-based index of the work; ToonWerk and DownloadPagina
                 // subtract 1 from that number to find the record in werken.
                 clone.name = (xxx+1).ToString();
-                inst = ((object)werken[start]).ToString();
+                inst = werken[start].ToString();
                 // Field 0 is a 1-based dataset number; datasets holds dataSetVelden (3) fields per
                 // dataset, so dataset n starts at (n-1)*3. Field 1 of that entry is the base URL
                 // for small images and field 2 for large ones.
@@ -303,10 +303,10 @@ public class webmuseum : MonoBehaviour
                 // Works larger than werkFactor (1.5 m) in either dimension are loaded from the
                 // large-image base with field 6; the rest use the small-image base with field 5.
                 if (cWidth > werkFactor || cHeight > werkFactor){//een foto
-                    fotoURL=((object)datasets[(einden-1)*dataSetVelden+2]).ToString() + ((object)werken[start+6]).ToString();
+                    fotoURL=datasets[(einden-1)*dataSetVelden+2].ToString() + werken[start+6].ToString();
                 }
                 else {//werk
-                    fotoURL=((object)datasets[(einden-1)*dataSetVelden+1]).ToString() + ((object)werken[start+5]).ToString();
+                    fotoURL=datasets[(einden-1)*dataSetVelden+1].ToString() + werken[start+5].ToString();
                 }
                 WWW www= new WWW(fotoURL);
                 yield return www;
@@ -328,8 +328,8 @@ public class webmuseum : MonoBehaviour
                         werken[start + 3] = groot*schermFactor;
                         werken[start + 4] = groot;
                     }
-                    cWidth = UnityBuiltins.parseFloat(((object)werken[start + 3]).ToString()) / 100;
-                    cHeight = UnityBuiltins.parseFloat(((object)werken[start + 4]).ToString()) / 100;
+                    cWidth = UnityBuiltins.parseFloat(werken[start + 3].ToString()) / 100;
+                    cHeight = UnityBuiltins.parseFloat(werken[start + 4].ToString()) / 100;
                 }
                 clone.GetComponent<Renderer>().material.mainTexture = www.texture;
                 clone.transform.Rotate(kantel,yRot,0);
@@ -337,7 +337,7 @@ public class webmuseum : MonoBehaviour
                 // mesh is oriented; the frame below copies the same mapping so both line up.
                 clone.transform.localScale = new Vector3(clone.transform.localScale.x, cWidth, clone.transform.localScale.z);
                 clone.transform.localScale = new Vector3(cHeight, clone.transform.localScale.y, clone.transform.localScale.z);
-                string suf = ((object)werken[start+9]).ToString();
+                string suf = werken[start+9].ToString();
                 // Field 9 selects the frame: "0" none, "1" lijst, "2" lijst2.
                 if (suf != "0") {
                     if (suf == "1")
@@ -605,7 +605,7 @@ public class webmuseum : MonoBehaviour
         // werk is the 1-based canvas number, so work 1 starts at field 0.
         int offset = (Convert.ToInt32(werk)-1) * velden;
         
-        float werkFactor = UnityBuiltins.parseFloat(((object)werken[offset + 3]).ToString().Replace(",", ".")) / UnityBuiltins.parseFloat(((object)werken[offset + 4]).ToString().Replace(",", "."));
+        float werkFactor = UnityBuiltins.parseFloat(werken[offset + 3].ToString().Replace(",", ".")) / UnityBuiltins.parseFloat(werken[offset + 4].ToString().Replace(",", "."));
         float schermFactor = UnityBuiltins.parseFloat(Screen.height) / UnityBuiltins.parseFloat(Screen.width);
         // werkFactor is height over width of the work (fields 3 and 4); comparing it with height
         // over width of the screen decides whether the image is fitted to the screen height or width.
@@ -629,11 +629,11 @@ public class webmuseum : MonoBehaviour
             titel = knopTekst[taal][0] + ": " + ((Array)schilderijen[taal])[kunstenaar];
         
         // Field 0 of the dataset entry is used as the source line under the size.
-        titel = titel + "\n\n"+((object)werken[offset+1]).ToString()+"\n"+((object)werken[offset+2]).ToString()+"\n"+((object)werken[offset+7]).ToString()+"\n"+((object)werken[offset+3]).ToString()+" x "+((object)werken[offset+4]).ToString()+" cm.\n"+((object)datasets[(inst-1)*dataSetVelden]);
+        titel = titel + "\n\n"+werken[offset+1].ToString()+"\n"+werken[offset+2].ToString()+"\n"+werken[offset+7].ToString()+"\n"+werken[offset+3].ToString()+" x "+werken[offset+4].ToString()+" cm.\n"+datasets[(inst-1)*dataSetVelden];
         
         menu = 2;
         
-        fotoURL=((object)datasets[(inst-1)*dataSetVelden+2]).ToString() + ((object)werken[offset+6]).ToString();
+        fotoURL=datasets[(inst-1)*dataSetVelden+2].ToString() + werken[offset+6].ToString();
         WWW www = new WWW(fotoURL);
         yield return www;
         afbeelding = www.texture;
@@ -680,7 +680,7 @@ public class webmuseum : MonoBehaviour
         // dataset number.
         int offset = (Convert.ToInt32(werk)-1) * velden;
         int inst = Convert.ToInt32(werken[offset]);
-        fotoURL=((object)datasets[(inst-1)*dataSetVelden+1]).ToString()+((object)werken[offset+5]).ToString();
+        fotoURL=datasets[(inst-1)*dataSetVelden+1].ToString()+werken[offset+5].ToString();
         WWW www = new WWW(fotoURL);
         yield return www;
         P1.GetComponent<Renderer>().material.mainTexture = www.texture;
@@ -709,8 +709,7 @@ public class webmuseum : MonoBehaviour
         if (VRmode) {
             ((Text)statusTekst.GetComponentInChildren(typeof(Text))).text=tekst;
             Color c = ((Text)statusTekst.GetComponentInChildren(typeof(Text))).color;
-            float a = 1;
-            c.a = a;
+            c.a = 1;
             ((Text)statusTekst.GetComponentInChildren(typeof(Text))).color = c;
         }
     }
