@@ -141,37 +141,37 @@ public class webmuseum : MonoBehaviour
         yield return StartCoroutine(GetWWWData(domeinURL+"set_tentoonstellingen.php"));
         string[] bronnenT = downloadData.Split('|');
         
-        Array instt = new Array();
-        Array idString = new Array();
-        Array titelString = new Array();
-        Array instF = new Array();
-        Array idF = new Array();
-        Array titelF = new Array();
-        Array instT = new Array();
-        Array idT = new Array();
-        Array titelT = new Array();
+        Array schilderijenNL = new Array();
+        Array schilderijenEN = new Array();
+        Array schilderijenPlaatjes = new Array();
+        Array fotosNL = new Array();
+        Array fotosEN = new Array();
+        Array fotosPlaatjes = new Array();
+        Array tentoonstellingenNL = new Array();
+        Array tentoonstellingenEN = new Array();
+        Array tentoonstellingenPlaatjes = new Array();
 
                 
 		for(int ww=0;ww<bronnenS.Length;ww+=3){
-            instt.Push(bronnenS[ww]);
-            idString.Push(bronnenS[ww+1]);
-            titelString.Push(bronnenS[ww+2]);
+            schilderijenNL.Push(bronnenS[ww]);
+            schilderijenEN.Push(bronnenS[ww+1]);
+            schilderijenPlaatjes.Push(bronnenS[ww+2]);
 		}
-        schilderijen.Push(instt, idString, titelString);
+        schilderijen.Push(schilderijenNL, schilderijenEN, schilderijenPlaatjes);
 
 		for(int ww1=0;ww1<bronnenF.Length;ww1+=3){
-            instF.Push(bronnenF[ww1]);
-            idF.Push(bronnenF[ww1+1]);
-            titelF.Push(bronnenF[ww1+2]);
+            fotosNL.Push(bronnenF[ww1]);
+            fotosEN.Push(bronnenF[ww1+1]);
+            fotosPlaatjes.Push(bronnenF[ww1+2]);
 		}
-        fotos.Push(instF, idF, titelF);
+        fotos.Push(fotosNL, fotosEN, fotosPlaatjes);
 
 		for(int ww2=0;ww2<bronnenT.Length;ww2+=3){
-            instT.Push(bronnenT[ww2]);
-            idT.Push(bronnenT[ww2+1]);
-            titelT.Push(bronnenT[ww2+2]);
+            tentoonstellingenNL.Push(bronnenT[ww2]);
+            tentoonstellingenEN.Push(bronnenT[ww2+1]);
+            tentoonstellingenPlaatjes.Push(bronnenT[ww2+2]);
 		}
-        tentoonstellingen.Push(instT, idT, titelT);
+        tentoonstellingen.Push(tentoonstellingenNL, tentoonstellingenEN, tentoonstellingenPlaatjes);
         if (Application.loadedLevel == 1)
         {
             muren = new float[][] {new float[]{-10f,1.75f,18f,180f},new float[]{-10f,-1.75f,18f,0f},new float[]{-9.95f,-1.75f,3.6f,90f}};
@@ -799,16 +799,16 @@ public class webmuseum : MonoBehaviour
         
         int gekozenSchilderij = gekozenPagina * buttons.Length;
         string maintext;
-        string labeltext="";
+        string plaatjeNaam="";
         foreach (Button button in buttons) {
             if (gekozenSchilderij < ((Array)rubriek[taal]).length) {
                 maintext= (((Array)rubriek[taal]) [gekozenSchilderij]).ToString();
-                // Entry 2 of a category holds titles in both languages' slot pair, and its value
-                // for this index names the thumbnail file.
-                labeltext = (((Array)rubriek[2]) [gekozenSchilderij]).ToString();
+                // Entries 0 and 1 of a category hold the titles in Dutch and English, entry 2
+                // the names of the thumbnail files.
+                plaatjeNaam = (((Array)rubriek[2]) [gekozenSchilderij]).ToString();
                 
                 ((Text)button.GetComponentInChildren(typeof(Text))).text = maintext;
-                WWW www = new WWW ("http://vrmuseum.example/thumbs/" + labeltext + ".jpg");
+                WWW www = new WWW ("http://vrmuseum.example/thumbs/" + plaatjeNaam + ".jpg");
                 // Thumbnails are loaded one after another, so buttons fill in gradually; buttons
                 // past the end of the list are disabled and cleared.
                 yield return www;
