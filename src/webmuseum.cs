@@ -227,65 +227,65 @@ public class webmuseum : MonoBehaviour
         // a trailing partial record, so 25 fields give 2 works.
         int aantalWerken = werken.length/velden;
         
-        float shonen = 13.95f;
-        float svrij = 3.95f;
+        float plekX = 13.95f;
+        float plekZ = 3.95f;
         
         string inst = "1";
         int yRot = 180;
-        float cWidth=1;
-        float cHeight=1;
-        int einden;
+        float werkHoogte=1;
+        float werkBreedte=1;
+        int datasetNummer;
         int start;
         float werkFactor=1.5f;
-        int muf=0;
-        float schermFactor = 1f;
+        int geprobeerd=0;
+        float beeldFactor = 1f;
         float groot = 60f;
-        int sl = 0;
+        int muur = 0;
 
-        for (int xxx = 0; xxx < aantalWerken; xxx += 1)
+        for (int w = 0; w < aantalWerken; w += 1)
         {
-            start = (xxx) * velden;
+            start = w * velden;
             // Fields 3 and 4 hold sizes in centimetres, possibly with a decimal comma; the comma
             // is swapped for a point and the value divided by 100 to get metres, so "75,5" becomes
             // 0.755.
-            cWidth = UnityBuiltins.parseFloat(werken[start+3].ToString().Replace(",", "."))/100;
-            cHeight = UnityBuiltins.parseFloat(werken[start+4].ToString().Replace(",", "."))/100;
+            werkHoogte = UnityBuiltins.parseFloat(werken[start+3].ToString().Replace(",", "."))/100;
+            werkBreedte = UnityBuiltins.parseFloat(werken[start+4].ToString().Replace(",", "."))/100;
             // Works whose field 3 is not below maxHoogte are skipped entirely: no canvas is made
             // and no wall space is used.
-            if (cWidth < maxHoogte){//bepaal formaat
-                muf=0;
-                // Walls are tried round-robin starting at the last used wall sl; muf counts how
-                // many walls were tried so the search stops after one full lap instead of looping
-                // forever.
-                while (muurRuimte[sl] < cHeight + tussenRuimte*2 && muf < muurRuimte.Length){
-                    sl+=1;
-                    if (sl == muurRuimte.Length)
-                        sl = 0;
-                    muf+=1;
+            if (werkHoogte < maxHoogte){//bepaal formaat
+                geprobeerd=0;
+                // Walls are tried round-robin starting at the last used wall muur; geprobeerd counts
+                // how many walls were tried so the search stops after one full lap instead of
+                // looping forever.
+                while (muurRuimte[muur] < werkBreedte + tussenRuimte*2 && geprobeerd < muurRuimte.Length){
+                    muur+=1;
+                    if (muur == muurRuimte.Length)
+                        muur = 0;
+                    geprobeerd+=1;
                 }
                 // If no wall has room for this work plus a gap on both sides, hanging stops here
                 // and the remaining works in the list are not placed.
-                if (muf==muurRuimte.Length)
+                if (geprobeerd==muurRuimte.Length)
                     break;
                 //bepaal positie
-                yRot = (int)muren [sl][3];
-                // Walls at 90 or 270 degrees run along z, so the work moves along svrij; the other
-                // walls run along x and it moves along shonen. Field 2 of a wall is its total
+                yRot = (int)muren [muur][3];
+                // Walls at 90 or 270 degrees run along z, so the work moves along plekZ; the other
+                // walls run along x and it moves along plekX. Field 2 of a wall is its total
                 // length, so length minus the space left is how far along it is already filled.
                 if (yRot == 270f || yRot == 90f)
                 {
-                    shonen = muren [sl][0];
+                    plekX = muren [muur][0];
                     // Example: a wall of length 8 with 5 left is filled for 3; a work 1 wide with
                     // a 0.5 gap gets its centre at start + 3 + 0.5 + 0.5 = start + 4.
-                    svrij = muren [sl] [1] + (muren [sl][2] - muurRuimte[sl])+cHeight/2+tussenRuimte;
+                    plekZ = muren [muur] [1] + (muren [muur][2] - muurRuimte[muur])+werkBreedte/2+tussenRuimte;
                 }
                 else
                 {
-                    shonen = muren [sl][0] + (muren [sl][2] - muurRuimte [sl]) + cHeight/2 + tussenRuimte;
-                    svrij = muren [sl] [1];
+                    plekX = muren [muur][0] + (muren [muur][2] - muurRuimte [muur]) + werkBreedte/2 + tussenRuimte;
+                    plekZ = muren [muur] [1];
                 }
                 
-                var clone = (GameObject)Instantiate(doek, new Vector3(shonen, hoogte, svrij), Quaternion.identity);
+                var clone = (GameObject)Instantiate(doek, new Vector3(plekX, hoogte, plekZ), Quaternion.identity);
                 clone.transform.parent = alleWerken.transform;
                 clone.AddComponent<MeshCollider>();
                 if (VRmode)
@@ -294,65 +294,65 @@ public class webmuseum : MonoBehaviour
                     clone.AddComponent<klik>();
                 // The canvas name is the 1-based index of the work; ToonWerk and DownloadPagina
                 // subtract 1 from that number to find the record in werken.
-                clone.name = (xxx+1).ToString();
+                clone.name = (w+1).ToString();
                 inst = werken[start].ToString();
                 // Field 0 is a 1-based dataset number; datasets holds dataSetVelden (3) fields per
                 // dataset, so dataset n starts at (n-1)*3. Field 1 of that entry is the base URL
                 // for small images and field 2 for large ones.
-                einden = Convert.ToInt32(inst);
+                datasetNummer = Convert.ToInt32(inst);
                 // Works larger than werkFactor (1.5 m) in either dimension are loaded from the
                 // large-image base with field 6; the rest use the small-image base with field 5.
-                if (cWidth > werkFactor || cHeight > werkFactor){//een foto
-                    fotoURL=datasets[(einden-1)*dataSetVelden+2].ToString() + werken[start+6].ToString();
+                if (werkHoogte > werkFactor || werkBreedte > werkFactor){//een foto
+                    fotoURL=datasets[(datasetNummer-1)*dataSetVelden+2].ToString() + werken[start+6].ToString();
                 }
                 else {//werk
-                    fotoURL=datasets[(einden-1)*dataSetVelden+1].ToString() + werken[start+5].ToString();
+                    fotoURL=datasets[(datasetNummer-1)*dataSetVelden+1].ToString() + werken[start+5].ToString();
                 }
                 WWW www= new WWW(fotoURL);
                 yield return www;
                 // Dataset "3" has no usable physical size, so the size is derived from the
                 // downloaded image: the longer side becomes groot (60 cm). Example: a 600x400
-                // image gives schermFactor 0.667, so width 40 cm and height 60 cm, or 0.4 by 0.6 m
+                // image gives beeldFactor 0.667, so height 40 cm and width 60 cm, or 0.4 by 0.6 m
                 // after dividing by 100.
                 if (inst == "3")
                 {
-                    schermFactor = UnityBuiltins.parseFloat(www.texture.height)/UnityBuiltins.parseFloat(www.texture.width);
-                    if (schermFactor > 1)
+                    beeldFactor = UnityBuiltins.parseFloat(www.texture.height)/UnityBuiltins.parseFloat(www.texture.width);
+                    if (beeldFactor > 1)
                     {
                         // The new sizes are written back into werken so ToonWerk later shows and
                         // scales by the derived sizes rather than the server values.
                         werken[start + 3] = groot;
-                        werken[start + 4] = groot/schermFactor;
+                        werken[start + 4] = groot/beeldFactor;
                     } else
                     {
-                        werken[start + 3] = groot*schermFactor;
+                        werken[start + 3] = groot*beeldFactor;
                         werken[start + 4] = groot;
                     }
-                    cWidth = UnityBuiltins.parseFloat(werken[start + 3].ToString()) / 100;
-                    cHeight = UnityBuiltins.parseFloat(werken[start + 4].ToString()) / 100;
+                    werkHoogte = UnityBuiltins.parseFloat(werken[start + 3].ToString()) / 100;
+                    werkBreedte = UnityBuiltins.parseFloat(werken[start + 4].ToString()) / 100;
                 }
                 clone.GetComponent<Renderer>().material.mainTexture = www.texture;
                 clone.transform.Rotate(kantel,yRot,0);
-                // Canvas local y is set from cWidth and local x from cHeight, matching how the
-                // mesh is oriented; the frame below copies the same mapping so both line up.
-                clone.transform.localScale = new Vector3(clone.transform.localScale.x, cWidth, clone.transform.localScale.z);
-                clone.transform.localScale = new Vector3(cHeight, clone.transform.localScale.y, clone.transform.localScale.z);
-                string suf = werken[start+9].ToString();
+                // Canvas local y is set from werkHoogte and local x from werkBreedte; the frame
+                // below copies the same mapping so both line up.
+                clone.transform.localScale = new Vector3(clone.transform.localScale.x, werkHoogte, clone.transform.localScale.z);
+                clone.transform.localScale = new Vector3(werkBreedte, clone.transform.localScale.y, clone.transform.localScale.z);
+                string lijstSoort = werken[start+9].ToString();
                 // Field 9 selects the frame: "0" none, "1" lijst, "2" lijst2.
-                if (suf != "0") {
-                    if (suf == "1")
-                        clone = (GameObject)Instantiate (lijst, new Vector3 (shonen, hoogte, svrij), Quaternion.identity);
-                    else if (suf == "2")
-                        clone = (GameObject)Instantiate (lijst2, new Vector3 (shonen, hoogte, svrij), Quaternion.identity);
+                if (lijstSoort != "0") {
+                    if (lijstSoort == "1")
+                        clone = (GameObject)Instantiate (lijst, new Vector3 (plekX, hoogte, plekZ), Quaternion.identity);
+                    else if (lijstSoort == "2")
+                        clone = (GameObject)Instantiate (lijst2, new Vector3 (plekX, hoogte, plekZ), Quaternion.identity);
                     clone.transform.parent = alleLijsten.transform;
                     clone.transform.Rotate (kantel, yRot, 0);
-                    clone.transform.localScale = new Vector3 (clone.transform.localScale.x, cWidth, clone.transform.localScale.z);
-                    clone.transform.localScale = new Vector3 (cHeight, clone.transform.localScale.y, clone.transform.localScale.z);
+                    clone.transform.localScale = new Vector3 (clone.transform.localScale.x, werkHoogte, clone.transform.localScale.z);
+                    clone.transform.localScale = new Vector3 (werkBreedte, clone.transform.localScale.y, clone.transform.localScale.z);
                 }
                 geluidBron.PlayOneShot(hamerTik, 1);
                 // Wall space is consumed by the work plus one gap; the next work on this wall
                 // starts after it.
-                muurRuimte[sl]-=(cHeight+tussenRuimte);
+                muurRuimte[muur]-=(werkBreedte+tussenRuimte);
 
                 // The texture was already assigned to the canvas material above; destroying it
                 // here frees that texture, and the canvas relies on the assigned reference only.
